@@ -1,0 +1,14 @@
+namespace Engine
+{
+	public class FBUser
+	{
+		public string Name;
+		public string FirstName;
+		public string ImageUrl;
+	}
+
+	public class FBRequest
+	{
+		public string From;
+	}
+}

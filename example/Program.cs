@@ -75,7 +75,7 @@ public static class Program
 		win.MegaAudio = Clips ("mega");
 		win.EpicAudio = Clips ("epic");
 		win.FiveOfAKindAudio = Clips ("five_of_a_kind");
-		win.CancelBigWin ();
+		win.CancelBigWin (); // the sprites hidden, as the scene holds them
 		return win;
 	}
 
